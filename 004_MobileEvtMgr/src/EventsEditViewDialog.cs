@@ -1,0 +1,64 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace MobileEvtMgr
+{
+    public partial class EventsEditViewDialog : Form
+    {
+        /// <summary>
+        /// Shared by every call to Instance, so the dialog is built once and then reused.
+        /// </summary>
+        private static EventsEditViewDialog defaultInstance;
+
+        private void EventsEditViewDialog_Closing(object sender, CancelEventArgs e)
+        {
+            // Update the data if they are changed and closing the form with OK.
+            if (this.DialogResult == DialogResult.OK)
+                eventsBindingSource.EndEdit();
+            else
+                eventsBindingSource.CancelEdit();
+        }
+
+        private void menuItem1_Click(object sender, EventArgs e)
+        {
+            // Setting DialogResult closes the modal dialog. Closing then sees Cancel and discards
+            // the edits.
+            DialogResult = DialogResult.Cancel;
+        }
+
+        public EventsEditViewDialog()
+        {
+            InitializeComponent();
+        }
+
+        // Modifies the instance behavior so that the dialog can only have a single instance.
+        public static EventsEditViewDialog Instance(BindingSource bindingSource)
+        {
+            // Wait cursor.
+            Cursor.Current = Cursors.WaitCursor;
+
+            // The data source is set only when the dialog is first created. Later calls only copy
+            // Position, so a different BindingSource passed later is not bound.
+            if (defaultInstance == null)
+            {
+                defaultInstance = new EventsEditViewDialog();
+                // Binding the BindingSource to the BindingSource on the main Form.
+                defaultInstance.eventsBindingSource.DataSource = (BindingSource)bindingSource;
+            }
+
+            defaultInstance.idTextBox.Focus();
+
+            // Scroll back to the top so a reused dialog does not open where it was last scrolled.
+            defaultInstance.AutoScrollPosition = new System.Drawing.Point(0, 0);
+
+            // Synchronizing all the positioning.
+            defaultInstance.eventsBindingSource.Position = bindingSource.Position;
+
+            // End wait cursor.
+            Cursor.Current = Cursors.Default;
+
+            return defaultInstance;
+        }
+    }
+}
