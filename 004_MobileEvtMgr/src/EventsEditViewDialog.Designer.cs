@@ -41,6 +41,7 @@ namespace MobileEvtMgr
             this.leftBorderPanel = new System.Windows.Forms.Panel();
             this.rightBorderPanel = new System.Windows.Forms.Panel();
             this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.menuItem2 = new System.Windows.Forms.MenuItem();
             System.Windows.Forms.Label idLabel = new System.Windows.Forms.Label();
             System.Windows.Forms.Label presenterIdLabel = new System.Windows.Forms.Label();
             System.Windows.Forms.Label eventDateLabel = new System.Windows.Forms.Label();
@@ -110,6 +111,7 @@ namespace MobileEvtMgr
             
             // mainMenu1
             this.mainMenu1.MenuItems.Add(this.menuItem1);
+            this.mainMenu1.MenuItems.Add(this.menuItem2);
             
             // eventsBindingSource
             this.eventsBindingSource.DataMember = "Events";
@@ -193,6 +195,10 @@ namespace MobileEvtMgr
             this.menuItem1.Text = "Cancel";
             this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
             
+            // menuItem2
+            this.menuItem2.Text = "OK";
+            this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+            
             // EventsEditViewDialog
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -239,5 +245,6 @@ namespace MobileEvtMgr
         private System.Windows.Forms.Panel leftBorderPanel;
         private System.Windows.Forms.Panel rightBorderPanel;
         private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem menuItem2;
     }
 }

@@ -27,6 +27,12 @@ namespace MobileEvtMgr
             DialogResult = DialogResult.Cancel;
         }
 
+        private void menuItem2_Click(object sender, EventArgs e)
+        {
+            // Closes the dialog as Windows Mobile's title-bar "ok" did; Closing then keeps the edits.
+            DialogResult = DialogResult.OK;
+        }
+
         public EventsEditViewDialog()
         {
             InitializeComponent();

@@ -90,6 +90,7 @@ namespace MobileEvtMgr
                 //Synchronize the data
 
                 myEventsSyncService proxy = new myEventsSyncService();
+                proxy.Url = System.Configuration.ConfigurationManager.AppSettings["myEventsSyncServiceUrl"];
 
                 // Wraps the web service client so the sync agent can reach the server as its
                 // remote provider.

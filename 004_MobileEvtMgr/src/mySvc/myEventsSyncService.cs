@@ -26,7 +26,7 @@ namespace MobileEvtMgr.mySvc {
         /// The action URI and namespaces must match the service contract, because the server
         /// dispatches the call by them.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/ApplyChanges", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/ApplyChanges", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Microsoft.Synchronization.Data.SyncContext ApplyChanges(Microsoft.Synchronization.Data.SyncGroupMetadata groupMetadata, System.Data.DataSet dataSet, Microsoft.Synchronization.Data.SyncSession syncSession) {
             // Invoke matches these values to this method's parameters by position, so their order
             // must follow the signature.
@@ -56,7 +56,7 @@ namespace MobileEvtMgr.mySvc {
             return ((Microsoft.Synchronization.Data.SyncContext)(results[0]));
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/GetChanges", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/GetChanges", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Microsoft.Synchronization.Data.SyncContext GetChanges(Microsoft.Synchronization.Data.SyncGroupMetadata groupMetadata, Microsoft.Synchronization.Data.SyncSession syncSession) {
             // Sends no DataSet; only the group metadata and session go up.
             object[] results = this.Invoke("GetChanges", new object[] {
@@ -80,7 +80,7 @@ namespace MobileEvtMgr.mySvc {
         /// <summary>
         /// The tableNames array selects which tables the returned schema covers.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/GetSchema", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/GetSchema", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Microsoft.Synchronization.Data.SyncSchema GetSchema(string[] tableNames, Microsoft.Synchronization.Data.SyncSession syncSession) {
             object[] results = this.Invoke("GetSchema", new object[] {
                         tableNames,
@@ -103,7 +103,7 @@ namespace MobileEvtMgr.mySvc {
         /// <summary>
         /// Takes only the session.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/GetServerInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ImyEventsSyncContract/GetServerInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Microsoft.Synchronization.Data.SyncServerInfo GetServerInfo(Microsoft.Synchronization.Data.SyncSession syncSession) {
             object[] results = this.Invoke("GetServerInfo", new object[] {
                         syncSession});
