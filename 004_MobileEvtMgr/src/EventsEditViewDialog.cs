@@ -30,6 +30,9 @@ namespace MobileEvtMgr
         private void menuItem2_Click(object sender, EventArgs e)
         {
             // Closes the dialog as Windows Mobile's title-bar "ok" did; Closing then keeps the edits.
+            // A menu click leaves the focus in the field being typed in: validate it so its text
+            // reaches the row first.
+            ValidateChildren();
             DialogResult = DialogResult.OK;
         }
 
