@@ -7,7 +7,6 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
-    [Collection("Host")]
     public class EvtSvcTests
     {
         [Fact]

@@ -1,7 +1,12 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using Xunit;
+
+// The host's port and the client's DataDirectory are one a process: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BackEnd.Tests
 {
@@ -11,6 +16,22 @@ namespace BackEnd.Tests
         private readonly Process process;
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        private static readonly object configurationSystem = KeepConfiguration();
+
+        // Mono's System.Web swaps ConfigurationManager's configuration system when the first SOAP
+        // proxy is made; under the test host, which has no entry assembly, the swapped one no
+        // longer finds this assembly's config. Make a proxy once and put the original back.
+        internal static object KeepConfiguration()
+        {
+            if (configurationSystem != null)
+                return configurationSystem;
+            FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object original = field.GetValue(null);
+            new MobileEvtMgr.mySvc.myEventsSyncService();
+            field.SetValue(null, original);
+            return original;
+        }
 
         public Host()
         {
@@ -28,7 +49,4 @@ namespace BackEnd.Tests
             process.WaitForExit();
         }
     }
-
-    [CollectionDefinition("Host")]
-    public class HostCollection { }
 }

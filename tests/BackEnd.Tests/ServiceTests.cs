@@ -4,7 +4,6 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
-    [Collection("Host")]
     public class ServiceTests
     {
         [Fact]

@@ -7,7 +7,6 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
-    [Collection("Host")]
     public class SyncServiceTests
     {
         private readonly myEventsSyncService service = new myEventsSyncService { Url = "http://localhost:8731/myEventsSyncService/" };

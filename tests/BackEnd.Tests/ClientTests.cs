@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MobileEvtMgr;
+using MobileEvtMgr.dsEventsTableAdapters;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    // Each test is a client of its own: a copy of the shipped MyEvents.sdf in a folder of its own.
+    public class ClientTests : IDisposable
+    {
+        protected readonly string folder = NewClientFolder();
+
+        public ClientTests()
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", folder);
+        }
+
+        public void Dispose()
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", null);
+        }
+
+        internal static string NewClientFolder()
+        {
+            Host.KeepConfiguration();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MyEvents.sdf"), Path.Combine(folder, "MyEvents.sdf"));
+            return folder;
+        }
+
+        internal static dsEvents.EventsDataTable Load()
+        {
+            dsEvents data = new dsEvents();
+            new EventsTableAdapter { ClearBeforeFill = true }.Fill(data.Events);
+            return data.Events;
+        }
+
+        internal static void Save(dsEvents.EventsDataTable events)
+        {
+            new EventsTableAdapter().Update(events);
+        }
+
+        // Mono's forms live on one thread: every test's run there, each dialog made anew.
+        private static readonly BlockingCollection<Action> uiWork = UiThread();
+
+        private static BlockingCollection<Action> UiThread()
+        {
+            BlockingCollection<Action> work = new BlockingCollection<Action>();
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
+        }
+
+        private static void RunUi(Action action)
+        {
+            foreach (Type dialog in new[] { typeof(EventsEditViewDialog), typeof(EventsSummaryViewDialog) })
+                dialog.GetField("defaultInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Exception failure = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            uiWork.Add(() =>
+            {
+                try { action(); }
+                catch (Exception e) { failure = e; }
+                finally { done.Set(); }
+            });
+            if (!done.Wait(TimeSpan.FromSeconds(60)))
+                throw new TimeoutException("The forms did not close.");
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
+        }
+
+        // Does the step once a form of the type is shown, as a user would in that modal dialog.
+        private static void When<T>(Action<T> step) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                step(form);
+            };
+            timer.Start();
+        }
+
+        // Types into the field as a user does: focus it, then its text.
+        private static void Type(Form form, string field, string text)
+        {
+            form.Controls[field].Focus();
+            form.Controls[field].Text = text;
+        }
+
+        private static BindingSource Shown(frmEvents form)
+        {
+            form.Show();
+            Application.DoEvents();
+            return (BindingSource)((DataGrid)form.Controls["eventsDataGrid"]).DataSource;
+        }
+
+        [Fact]
+        public void NewKeepsTheRowOnOkDropsItOnCancelAndTheNextStartListsItOnceSaved()
+        {
+            RunUi(() =>
+            {
+                frmEvents form = new frmEvents();
+                BindingSource events = Shown(form);
+                When<EventsEditViewDialog>(dialog =>
+                {
+                    dialog.Controls["idTextBox"].Text = "9";
+                    dialog.Menu.MenuItems[0].PerformClick();
+                });
+                form.Menu.MenuItems[0].PerformClick();
+                Assert.Empty(events);
+                When<EventsEditViewDialog>(dialog =>
+                {
+                    Type(dialog, "idTextBox", "1");
+                    Type(dialog, "cityTextBox", "Leeds");
+                    dialog.Menu.MenuItems[1].PerformClick();
+                });
+                form.Menu.MenuItems[0].PerformClick();
+                DataRowView added = (DataRowView)events.Current;
+                Assert.Equal(new object[] { 1, "Leeds" }, new[] { added["id"], added["City"] });
+
+                // What Sync does first: save the grid to the local database.
+                Save((dsEvents.EventsDataTable)added.Row.Table);
+                form.Close();
+            });
+            RunUi(() =>
+            {
+                BindingSource events = Shown(new frmEvents());
+                Assert.Equal("Leeds", ((DataRowView)Assert.Single(events.Cast<object>()))["City"]);
+            });
+        }
+    
+        // Double-clicks the grid's row and, in the summary, edits the city and closes with the item.
+        private static void EditFromSummary(frmEvents form, string city, int item, Action<EventsSummaryViewDialog> look)
+        {
+            When<EventsSummaryViewDialog>(summary =>
+            {
+                look(summary);
+                When<EventsEditViewDialog>(edit =>
+                {
+                    Type(edit, "cityTextBox", city);
+                    edit.Menu.MenuItems[item].PerformClick();
+                });
+                summary.Menu.MenuItems[0].PerformClick();
+            });
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Controls["eventsDataGrid"], new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void SummaryHidesEmptyFieldsScrollsAndItsEditKeepsTheChangeOnlyOnOk()
+        {
+            dsEvents.EventsDataTable saved = Load();
+            saved.Rows.Add(4, 2, new DateTime(2026, 3, 1), "Talk", "Leeds", "WY", "LS1");
+            saved.Rows.Add(5, 2, new DateTime(2026, 4, 1), "Walk", "Leeds", null, "LS2");
+            Save(saved);
+            RunUi(() =>
+            {
+                frmEvents form = new frmEvents();
+                BindingSource events = Shown(form);
+                events.Position = 1;
+                bool[] shown = null;
+                EditFromSummary(form, "Hull", 0, summary => shown = new[] { "cityLabel", "cityLabel1", "stateLabel", "stateLabel1" }.Select(label => summary.Controls[label].Visible).ToArray());
+                Assert.Equal(new[] { true, true, false, false }, shown);
+                Assert.Equal("Leeds", ((DataRowView)events.Current)["City"]);
+
+                events.Position = 0;
+                int scrolled = 0;
+                EditFromSummary(form, "York", 1, summary =>
+                {
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(summary, new object[] { new KeyEventArgs(Keys.Down) });
+                    scrolled = -summary.AutoScrollPosition.Y;
+                });
+                Assert.True(scrolled > 0);
+                Assert.Equal("York", ((DataRowView)events.Current)["City"]);
+                form.Close();
+            });
+        }
+    }
+}
