@@ -41,7 +41,7 @@ namespace Microsoft.Synchronization
                     SyncTableMetadata metadata = new SyncTableMetadata { TableName = table.TableName, LastReceivedAnchor = LocalProvider.GetAnchor(table.TableName) };
                     SyncGroupMetadata groupMetadata = new SyncGroupMetadata();
                     groupMetadata.TablesMetadata.Add(metadata);
-                    long? newAnchor = metadata.LastReceivedAnchor ?? 0;
+                    long newAnchor = metadata.LastReceivedAnchor ?? 0;
                     if (table.SyncDirection != SyncDirection.DownloadOnly)
                     {
                         DataSet changes = LocalProvider.GetChanges(table, metadata.LastReceivedAnchor == null);
@@ -52,9 +52,9 @@ namespace Microsoft.Synchronization
                     {
                         SyncContext context = RemoteProvider.GetChanges(groupMetadata, session);
                         statistics.TotalChangesDownloaded += LocalProvider.ApplyChanges(context.DataSet.Tables[table.TableName]);
-                        newAnchor = context.NewAnchors.TablesMetadata.Single(m => m.TableName == table.TableName).LastReceivedAnchor;
+                        newAnchor = context.NewAnchors.TablesMetadata.Single(m => m.TableName == table.TableName).LastReceivedAnchor.Value;
                     }
-                    LocalProvider.EndTable(table.TableName, newAnchor.Value);
+                    LocalProvider.EndTable(table.TableName, newAnchor);
                 }
                 committed = true;
             }
