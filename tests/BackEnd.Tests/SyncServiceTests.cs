@@ -89,5 +89,38 @@ namespace BackEnd.Tests
                 Assert.Equal(new[] { "Events", "Presenters" }, service.GetServerInfo(b).TableNames);
             }
         }
+    
+        [Fact]
+        public void WritesFollowTheChangeTrackingRules()
+        {
+            using (new Host())
+            {
+                DataSet upload = new DataSet();
+                DataTable events = Events(upload);
+                events.Rows.Add(1, 7, new DateTime(2026, 5, 1), "Talk", "Leeds", "WY", "LS1");
+                events.Rows.Add(2, 7, new DateTime(2026, 6, 1), "Walk", "York", "NY", "YO1");
+                service.ApplyChanges(Metadata(null, "Events"), upload, a);
+                Download(null, b, out long anchorB);
+
+                // A key the server holds cannot be inserted again.
+                Assert.Equal(2, service.ApplyChanges(Metadata(null, "Events"), upload, b).ChangesFailed);
+
+                // A changes both rows after B's anchor: B may no longer delete them, A still may
+                // change them from no anchor at all, and neither comes back to A.
+                upload.AcceptChanges();
+                events.Rows[0]["City"] = "Hull";
+                events.Rows[1]["City"] = "Bath";
+                Assert.Equal(2, service.ApplyChanges(Metadata(null, "Events"), upload, a).ChangesApplied);
+                DataSet delete = upload.Copy();
+                delete.AcceptChanges();
+                delete.Tables[0].Rows[0].Delete();
+                Assert.Equal(1, service.ApplyChanges(Metadata(anchorB, "Events"), delete, b).ChangesFailed);
+                upload.AcceptChanges();
+                events.Rows[0]["City"] = "Ely";
+                Assert.Equal(1, service.ApplyChanges(Metadata(null, "Events"), upload, a).ChangesApplied);
+                Assert.Empty(Download(anchorB, a, out _).Rows);
+                Assert.Equal(new[] { "Ely", "Bath" }, Download(anchorB, b, out _).Rows.Cast<DataRow>().Select(row => row["City"]));
+            }
+        }
     }
 }
