@@ -21,6 +21,7 @@ namespace BackEnd.Tests
             return metadata;
         }
 
+        // Events 1 and 2, to be added.
         private static DataTable Events(DataSet dataSet)
         {
             DataTable events = dataSet.Tables.Add("Events");
@@ -29,6 +30,8 @@ namespace BackEnd.Tests
             events.Columns.Add("EventDate", typeof(DateTime));
             foreach (string column in new[] { "EventType", "City", "State", "Zip" })
                 events.Columns.Add(column);
+            events.Rows.Add(1, 7, new DateTime(2026, 5, 1), "Talk", "Leeds", "WY", "LS1");
+            events.Rows.Add(2, 7, new DateTime(2026, 6, 1), "Walk", "York", "NY", "YO1");
             return events;
         }
 
@@ -46,8 +49,6 @@ namespace BackEnd.Tests
             {
                 DataSet upload = new DataSet();
                 DataTable events = Events(upload);
-                events.Rows.Add(1, 7, new DateTime(2026, 5, 1), "Talk", "Leeds", "WY", "LS1");
-                events.Rows.Add(2, 7, new DateTime(2026, 6, 1), "Walk", "York", "NY", "YO1");
                 DataTable presenters = upload.Tables.Add("Presenters");
                 foreach (string column in new[] { "PresenterID", "PresenterName", "Title", "ImageURL", "District", "Phone" })
                     presenters.Columns.Add(column, column == "PresenterID" ? typeof(int) : typeof(string));
@@ -97,8 +98,6 @@ namespace BackEnd.Tests
             {
                 DataSet upload = new DataSet();
                 DataTable events = Events(upload);
-                events.Rows.Add(1, 7, new DateTime(2026, 5, 1), "Talk", "Leeds", "WY", "LS1");
-                events.Rows.Add(2, 7, new DateTime(2026, 6, 1), "Walk", "York", "NY", "YO1");
                 service.ApplyChanges(Metadata(null, "Events"), upload, a);
                 Download(null, b, out long anchorB);
 
