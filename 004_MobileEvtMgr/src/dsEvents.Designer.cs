@@ -17,7 +17,7 @@ namespace MobileEvtMgr
             this.EndInit();
         }
 
-        public EventsDataTable Events
+        public new EventsDataTable Events
         {
             get { return this.tableEvents; }
         }

@@ -283,7 +283,7 @@ namespace Microsoft.Synchronization.Data.Server
             Parameter(command, "@sync_row_count").Value = 1;
         }
 
-        private static void SetColumns(Table table, DataRow row, IDbCommand command)
+        private static void SetColumns(DataRow row, IDbCommand command)
         {
             foreach (IDataParameter parameter in ColumnParameters(command))
                 row[parameter.ParameterName.Substring(1)] = parameter.Value ?? DBNull.Value;
@@ -295,7 +295,7 @@ namespace Microsoft.Synchronization.Data.Server
             if (table.Rows.Rows.Find(key) != null)
                 return;
             DataRow row = table.Rows.NewRow();
-            SetColumns(table, row, command);
+            SetColumns(row, command);
             table.Rows.Rows.Add(row);
             Track(db, table, command, row[table.Key], true, false);
         }
@@ -319,7 +319,7 @@ namespace Microsoft.Synchronization.Data.Server
             DataRow row = Writable(table, command);
             if (row == null)
                 return;
-            SetColumns(table, row, command);
+            SetColumns(row, command);
             Track(db, table, command, row[table.Key], false, false);
         }
 
