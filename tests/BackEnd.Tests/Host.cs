@@ -35,6 +35,7 @@ namespace BackEnd.Tests
 
         public Host()
         {
+            KeepConfiguration();
             Directory.CreateDirectory(Folder);
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EventSvcHost.exe");
             process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Folder });

@@ -9,6 +9,8 @@ namespace BackEnd.Tests
 {
     public class SyncServiceTests
     {
+        // Before the proxy below, which is the first made when this class runs first.
+        private readonly object configurationSystem = Host.KeepConfiguration();
         private readonly myEventsSyncService service = new myEventsSyncService { Url = "http://localhost:8731/myEventsSyncService/" };
         private readonly SyncSession a = new SyncSession { ClientId = Guid.NewGuid() };
         private readonly SyncSession b = new SyncSession { ClientId = Guid.NewGuid() };
