@@ -17,7 +17,12 @@ namespace MobileEvtMgr
             if (this.DialogResult == DialogResult.OK)
                 eventsBindingSource.EndEdit();
             else
+            {
+                // Suspended, so that dropping a new row does not make Mono read the gone position.
+                eventsBindingSource.SuspendBinding();
                 eventsBindingSource.CancelEdit();
+                eventsBindingSource.ResumeBinding();
+            }
         }
 
         private void menuItem1_Click(object sender, EventArgs e)

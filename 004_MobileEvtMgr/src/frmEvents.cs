@@ -50,6 +50,8 @@ namespace MobileEvtMgr
         {
             //Add a new row to the BindingSource
             eventsBindingSource.AddNew();
+            // Mono's AddNew leaves Position where it was: move to the new row, the list's last.
+            eventsBindingSource.MoveLast();
 
             //Create and show editing dialog
             EventsEditViewDialog editDialog = EventsEditViewDialog.Instance(eventsBindingSource);

@@ -111,38 +111,44 @@ namespace BackEnd.Tests
             return (BindingSource)((DataGrid)form.Controls["eventsDataGrid"]).DataSource;
         }
 
-        [Fact]
-        public void NewKeepsTheRowOnOkDropsItOnCancelAndTheNextStartListsItOnceSaved()
+        // Clicks New as a user does: notes what the dialog opens with, types the id and city, closes with the item.
+        private static string New(frmEvents form, string id, string city, int item)
         {
+            string opened = null;
+            When<EventsEditViewDialog>(dialog =>
+            {
+                opened = string.Concat(dialog.Controls.OfType<TextBox>().Select(box => box.Text));
+                Type(dialog, "idTextBox", id);
+                Type(dialog, "cityTextBox", city);
+                dialog.Menu.MenuItems[item].PerformClick();
+            });
+            form.Menu.MenuItems[0].PerformClick();
+            return opened;
+        }
+
+        [Fact]
+        public void NewOpensEmptyOnAListKeepsTheRowOnOkDropsItOnCancelAndTheNextStartListsItOnceSaved()
+        {
+            dsEvents.EventsDataTable saved = Load();
+            saved.Rows.Add(201, 3, new DateTime(2026, 5, 1), "Talk", "Leeds", null, "LS1");
+            Save(saved);
             RunUi(() =>
             {
                 frmEvents form = new frmEvents();
                 BindingSource events = Shown(form);
-                When<EventsEditViewDialog>(dialog =>
-                {
-                    dialog.Controls["idTextBox"].Text = "9";
-                    dialog.Menu.MenuItems[0].PerformClick();
-                });
-                form.Menu.MenuItems[0].PerformClick();
-                Assert.Empty(events);
-                When<EventsEditViewDialog>(dialog =>
-                {
-                    Type(dialog, "idTextBox", "1");
-                    Type(dialog, "cityTextBox", "Leeds");
-                    dialog.Menu.MenuItems[1].PerformClick();
-                });
-                form.Menu.MenuItems[0].PerformClick();
-                DataRowView added = (DataRowView)events.Current;
-                Assert.Equal(new object[] { 1, "Leeds" }, new[] { added["id"], added["City"] });
+                Assert.Equal("", New(form, "203", "York", 1));
+                Assert.Equal("", New(form, "9", "Hull", 0));
+                Assert.Equal("", New(form, "9", "Hull", 0));
+                Assert.Equal(new object[] { 201, "Leeds", 203, "York" }, events.Cast<DataRowView>().SelectMany(row => new[] { row["id"], row["City"] }));
 
                 // What Sync does first: save the grid to the local database.
-                Save((dsEvents.EventsDataTable)added.Row.Table);
+                Save(((DataRowView)events.Current).DataView.Table as dsEvents.EventsDataTable);
                 form.Close();
             });
             RunUi(() =>
             {
                 BindingSource events = Shown(new frmEvents());
-                Assert.Equal("Leeds", ((DataRowView)Assert.Single(events.Cast<object>()))["City"]);
+                Assert.Equal(new object[] { "Leeds", "York" }, events.Cast<DataRowView>().Select(row => row["City"]));
             });
         }
     
