@@ -142,7 +142,7 @@ namespace BackEnd.Tests
                 Assert.Equal(new object[] { 201, "Leeds", 203, "York" }, events.Cast<DataRowView>().SelectMany(row => new[] { row["id"], row["City"] }));
 
                 // What Sync does first: save the grid to the local database.
-                Save(((DataRowView)events.Current).DataView.Table as dsEvents.EventsDataTable);
+                Save((dsEvents.EventsDataTable)((DataRowView)events.Current).Row.Table);
                 form.Close();
             });
             RunUi(() =>
