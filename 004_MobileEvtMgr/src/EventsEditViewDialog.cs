@@ -68,6 +68,8 @@ namespace MobileEvtMgr
 
             // Synchronizing all the positioning.
             defaultInstance.eventsBindingSource.Position = bindingSource.Position;
+            // Mono's binding changes the row without beginning an edit: begin it, so Cancel undoes it.
+            ((IEditableObject)defaultInstance.eventsBindingSource.Current).BeginEdit();
 
             // End wait cursor.
             Cursor.Current = Cursors.Default;

@@ -152,7 +152,7 @@ namespace BackEnd.Tests
             });
         }
     
-        // Double-clicks the grid's row and, in the summary, edits the city and closes with the item.
+        // Double-clicks the grid's row and, in the summary, edits the city, leaves it and closes with the item.
         private static void EditFromSummary(frmEvents form, string city, int item, Action<EventsSummaryViewDialog> look)
         {
             When<EventsSummaryViewDialog>(summary =>
@@ -161,6 +161,8 @@ namespace BackEnd.Tests
                 When<EventsEditViewDialog>(edit =>
                 {
                     Type(edit, "cityTextBox", city);
+                    // Leaves the field, as Tab does, so the city reaches the row before the item.
+                    edit.Controls["stateTextBox"].Focus();
                     edit.Menu.MenuItems[item].PerformClick();
                 });
                 summary.Menu.MenuItems[0].PerformClick();
