@@ -15,7 +15,18 @@ namespace MobileEvtMgr
         {
             // Update the data if they are changed and closing the form with OK.
             if (this.DialogResult == DialogResult.OK)
-                eventsBindingSource.EndEdit();
+            {
+                try
+                {
+                    eventsBindingSource.EndEdit();
+                }
+                catch (System.Data.DataException ex)
+                {
+                    // An id left empty or already listed: say so and stay open to mend or cancel it.
+                    MessageBox.Show(ex.Message);
+                    e.Cancel = true;
+                }
+            }
             else
             {
                 // Suspended, so that dropping a new row does not make Mono read the gone position.
@@ -69,7 +80,8 @@ namespace MobileEvtMgr
             // Synchronizing all the positioning.
             defaultInstance.eventsBindingSource.Position = bindingSource.Position;
             // Mono's binding changes the row without beginning an edit: begin it, so Cancel undoes it.
-            ((IEditableObject)defaultInstance.eventsBindingSource.Current).BeginEdit();
+            // An empty list has no row to edit.
+            ((IEditableObject)defaultInstance.eventsBindingSource.Current)?.BeginEdit();
 
             // End wait cursor.
             Cursor.Current = Cursors.Default;

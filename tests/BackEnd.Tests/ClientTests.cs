@@ -139,6 +139,19 @@ namespace BackEnd.Tests
                 Assert.Equal("", New(form, "203", "York", 1));
                 Assert.Equal("", New(form, "9", "Hull", 0));
                 Assert.Equal("", New(form, "9", "Hull", 0));
+
+                // OK with an id already listed: a message says why and the dialog stays open, for Cancel.
+                bool told = false, stayed = false;
+                When<EventsEditViewDialog>(dialog =>
+                {
+                    Type(dialog, "idTextBox", "201");
+                    When<Form>(message => { told = message.GetType().Name == "MessageBoxForm"; message.Close(); });
+                    dialog.Menu.MenuItems[1].PerformClick();
+                    stayed = dialog.Visible;
+                    dialog.Menu.MenuItems[0].PerformClick();
+                });
+                form.Menu.MenuItems[0].PerformClick();
+                Assert.True(told && stayed);
                 Assert.Equal(new object[] { 201, "Leeds", 203, "York" }, events.Cast<DataRowView>().SelectMany(row => new[] { row["id"], row["City"] }));
 
                 // What Sync does first: save the grid to the local database.
@@ -152,14 +165,16 @@ namespace BackEnd.Tests
             });
         }
     
-        // Double-clicks the grid's row and, in the summary, edits the city, leaves it and closes with the item.
-        private static void EditFromSummary(frmEvents form, string city, int item, Action<EventsSummaryViewDialog> look)
+        // Double-clicks the grid's row and, in the summary, edits the city, leaves it and closes with the item; tells if the edit dialog opened.
+        private static bool EditFromSummary(frmEvents form, string city, int item, Action<EventsSummaryViewDialog> look)
         {
+            bool edited = false;
             When<EventsSummaryViewDialog>(summary =>
             {
                 look(summary);
                 When<EventsEditViewDialog>(edit =>
                 {
+                    edited = true;
                     Type(edit, "cityTextBox", city);
                     // Leaves the field, as Tab does, so the city reaches the row before the item.
                     edit.Controls["stateTextBox"].Focus();
@@ -168,11 +183,20 @@ namespace BackEnd.Tests
                 summary.Menu.MenuItems[0].PerformClick();
             });
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Controls["eventsDataGrid"], new object[] { EventArgs.Empty });
+            return edited;
         }
 
         [Fact]
         public void SummaryHidesEmptyFieldsScrollsAndItsEditKeepsTheChangeOnlyOnOk()
         {
+            // An empty list: the summary's Edit opens on no row, and Cancel closes it.
+            RunUi(() =>
+            {
+                frmEvents form = new frmEvents();
+                Shown(form);
+                Assert.True(EditFromSummary(form, "Hull", 0, summary => { }));
+                form.Close();
+            });
             dsEvents.EventsDataTable saved = Load();
             saved.Rows.Add(4, 2, new DateTime(2026, 3, 1), "Talk", "Leeds", "WY", "LS1");
             saved.Rows.Add(5, 2, new DateTime(2026, 4, 1), "Walk", "Leeds", null, "LS2");
