@@ -143,6 +143,9 @@ namespace MobileEvtMgr
             // Set on every call so the reused dialog shows the row currently selected in the
             // caller's list.
             defaultInstance.eventsBindingSource.Position = bindingSource.Position;
+            // On the same row the Position above changes nothing, and Mono leaves a hidden label as
+            // it was before an edit: read the row again.
+            defaultInstance.eventsBindingSource.ResetBindings(false);
 
             Cursor.Current = Cursors.Default;
             return defaultInstance;

@@ -198,7 +198,7 @@ namespace BackEnd.Tests
                 form.Close();
             });
             dsEvents.EventsDataTable saved = Load();
-            saved.Rows.Add(4, 2, new DateTime(2026, 3, 1), "Talk", "Leeds", "WY", "LS1");
+            saved.Rows.Add(4, 2, new DateTime(2026, 3, 1), "Talk", null, "WY", "LS1");
             saved.Rows.Add(5, 2, new DateTime(2026, 4, 1), "Walk", "Leeds", null, "LS2");
             Save(saved);
             RunUi(() =>
@@ -207,19 +207,26 @@ namespace BackEnd.Tests
                 BindingSource events = Shown(form);
                 events.Position = 1;
                 bool[] shown = null;
-                EditFromSummary(form, "Hull", 0, summary => shown = new[] { "cityLabel", "cityLabel1", "stateLabel", "stateLabel1" }.Select(label => summary.Controls[label].Visible).ToArray());
+                Action<EventsSummaryViewDialog> look = summary => shown = new[] { "cityLabel", "cityLabel1", "stateLabel", "stateLabel1" }.Select(label => summary.Controls[label].Visible).ToArray();
+                EditFromSummary(form, "Hull", 0, look);
                 Assert.Equal(new[] { true, true, false, false }, shown);
                 Assert.Equal("Leeds", ((DataRowView)events.Current)["City"]);
 
                 events.Position = 0;
+                EditFromSummary(form, "York", 1, look);
+                Assert.Equal(new[] { false, false, true, true }, shown);
+                Assert.Equal("York", ((DataRowView)events.Current)["City"]);
+
+                // The same row's summary again shows the city that the edit gave it.
                 int scrolled = 0;
-                EditFromSummary(form, "York", 1, summary =>
+                EditFromSummary(form, "Ely", 0, summary =>
                 {
+                    look(summary);
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(summary, new object[] { new KeyEventArgs(Keys.Down) });
                     scrolled = -summary.AutoScrollPosition.Y;
                 });
+                Assert.Equal(new[] { true, true, true, true }, shown);
                 Assert.True(scrolled > 0);
-                Assert.Equal("York", ((DataRowView)events.Current)["City"]);
                 form.Close();
             });
         }
