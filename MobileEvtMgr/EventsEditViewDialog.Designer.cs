@@ -40,8 +40,8 @@ namespace MobileEvtMgr
             this.topBorderPanel = new System.Windows.Forms.Panel();
             this.leftBorderPanel = new System.Windows.Forms.Panel();
             this.rightBorderPanel = new System.Windows.Forms.Panel();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
+            this.cancelMenuItem = new System.Windows.Forms.MenuItem();
+            this.okMenuItem = new System.Windows.Forms.MenuItem();
             System.Windows.Forms.Label idLabel = new System.Windows.Forms.Label();
             System.Windows.Forms.Label presenterIdLabel = new System.Windows.Forms.Label();
             System.Windows.Forms.Label eventDateLabel = new System.Windows.Forms.Label();
@@ -110,8 +110,8 @@ namespace MobileEvtMgr
             zipLabel.Text = "Zip:";
             
             // mainMenu1
-            this.mainMenu1.MenuItems.Add(this.menuItem1);
-            this.mainMenu1.MenuItems.Add(this.menuItem2);
+            this.mainMenu1.MenuItems.Add(this.cancelMenuItem);
+            this.mainMenu1.MenuItems.Add(this.okMenuItem);
             
             // eventsBindingSource
             this.eventsBindingSource.DataMember = "Events";
@@ -191,13 +191,13 @@ namespace MobileEvtMgr
             this.rightBorderPanel.Name = "rightBorderPanel";
             this.rightBorderPanel.Size = new System.Drawing.Size(4, 296);
             
-            // menuItem1
-            this.menuItem1.Text = "Cancel";
-            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+            // cancelMenuItem
+            this.cancelMenuItem.Text = "Cancel";
+            this.cancelMenuItem.Click += new System.EventHandler(this.cancelMenuItem_Click);
             
-            // menuItem2
-            this.menuItem2.Text = "OK";
-            this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+            // okMenuItem
+            this.okMenuItem.Text = "OK";
+            this.okMenuItem.Click += new System.EventHandler(this.okMenuItem_Click);
             
             // EventsEditViewDialog
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
@@ -244,7 +244,7 @@ namespace MobileEvtMgr
         private System.Windows.Forms.Panel topBorderPanel;
         private System.Windows.Forms.Panel leftBorderPanel;
         private System.Windows.Forms.Panel rightBorderPanel;
-        private System.Windows.Forms.MenuItem menuItem1;
-        private System.Windows.Forms.MenuItem menuItem2;
+        private System.Windows.Forms.MenuItem cancelMenuItem;
+        private System.Windows.Forms.MenuItem okMenuItem;
     }
 }

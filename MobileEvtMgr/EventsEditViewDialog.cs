@@ -36,14 +36,14 @@ namespace MobileEvtMgr
             }
         }
 
-        private void menuItem1_Click(object sender, EventArgs e)
+        private void cancelMenuItem_Click(object sender, EventArgs e)
         {
             // Setting DialogResult closes the modal dialog. Closing then sees Cancel and discards
             // the edits.
             DialogResult = DialogResult.Cancel;
         }
 
-        private void menuItem2_Click(object sender, EventArgs e)
+        private void okMenuItem_Click(object sender, EventArgs e)
         {
             // Closes the dialog as Windows Mobile's title-bar "ok" did; Closing then keeps the edits.
             // A menu click leaves the focus in the field being typed in: validate it so its text

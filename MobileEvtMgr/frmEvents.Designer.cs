@@ -13,7 +13,7 @@ namespace MobileEvtMgr
         private System.Windows.Forms.DataGrid eventsDataGrid;
         private System.Windows.Forms.DataGridTableStyle eventsTableStyleDataGridTableStyle;
         private System.Windows.Forms.MenuItem newMenuItemMenuItem;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem syncMenuItem;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -43,7 +43,7 @@ namespace MobileEvtMgr
             this.eventsDataGrid = new System.Windows.Forms.DataGrid();
             this.eventsTableStyleDataGridTableStyle = new System.Windows.Forms.DataGridTableStyle();
             this.newMenuItemMenuItem = new System.Windows.Forms.MenuItem();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.syncMenuItem = new System.Windows.Forms.MenuItem();
             System.Windows.Forms.DataGridTextBoxColumn idDataGridColumnStyleDataGridTextBoxColumn = new System.Windows.Forms.DataGridTextBoxColumn();
             System.Windows.Forms.DataGridTextBoxColumn presenterIdDataGridColumnStyleDataGridTextBoxColumn = new System.Windows.Forms.DataGridTextBoxColumn();
             System.Windows.Forms.DataGridTextBoxColumn eventDateDataGridColumnStyleDataGridTextBoxColumn = new System.Windows.Forms.DataGridTextBoxColumn();
@@ -56,7 +56,7 @@ namespace MobileEvtMgr
             // mainMenu1
             // 
             this.mainMenu1.MenuItems.Add(this.newMenuItemMenuItem);
-            this.mainMenu1.MenuItems.Add(this.menuItem1);
+            this.mainMenu1.MenuItems.Add(this.syncMenuItem);
             // 
             // dsEvents
             // 
@@ -83,7 +83,7 @@ namespace MobileEvtMgr
             this.eventsDataGrid.Size = new System.Drawing.Size(240, 265);
             this.eventsDataGrid.TabIndex = 0;
             this.eventsDataGrid.TableStyles.Add(this.eventsTableStyleDataGridTableStyle);
-            this.eventsDataGrid.DoubleClick += new System.EventHandler(this.eventsDataGrid_Click);
+            this.eventsDataGrid.DoubleClick += new System.EventHandler(this.eventsDataGrid_DoubleClick);
             // 
             // eventsTableStyleDataGridTableStyle
             // 
@@ -136,10 +136,10 @@ namespace MobileEvtMgr
             this.newMenuItemMenuItem.Text = "New";
             this.newMenuItemMenuItem.Click += new System.EventHandler(this.newMenuItemMenuItem_Click);
             // 
-            // menuItem1
+            // syncMenuItem
             // 
-            this.menuItem1.Text = "Sync";
-            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+            this.syncMenuItem.Text = "Sync";
+            this.syncMenuItem.Click += new System.EventHandler(this.syncMenuItem_Click);
             // 
             // frmEvents
             // 

@@ -59,20 +59,19 @@ namespace MobileEvtMgr
         }
 
         /// <summary>
-        /// Events DataGrid Click
+        /// Events DataGrid Double Click
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void eventsDataGrid_Click(object sender, System.EventArgs e)
+        private void eventsDataGrid_DoubleClick(object sender, System.EventArgs e)
         {
             //Show summary view
             EventsSummaryViewDialog summaryDialog = EventsSummaryViewDialog.Instance(eventsBindingSource);
-            // Wired to the grid's DoubleClick event, not Click. The summary dialog opens on the
-            // row the shared binding source is positioned on.
+            // The summary dialog opens on the row the shared binding source is positioned on.
             summaryDialog.ShowDialog();
         }
 
-        private void menuItem1_Click(object sender, EventArgs e)
+        private void syncMenuItem_Click(object sender, EventArgs e)
         {
             Sync();
         }
