@@ -36,9 +36,9 @@ namespace EventSvcLib
             this.InsertCommand.Parameters.Add(new SqlParameter("@Zip", SqlDbType.Char));
             // Sync Services reads @sync_row_count after each apply; 0 means nothing was written
             // and is treated as a conflict.
-            SqlParameter InsertCommand_syncnewrecvanchorParam = new SqlParameter("@sync_row_count", SqlDbType.Int);
-            InsertCommand_syncnewrecvanchorParam.Direction = ParameterDirection.Output;
-            this.InsertCommand.Parameters.Add(InsertCommand_syncnewrecvanchorParam);
+            SqlParameter insertRowCountParameter = new SqlParameter("@sync_row_count", SqlDbType.Int);
+            insertRowCountParameter.Direction = ParameterDirection.Output;
+            this.InsertCommand.Parameters.Add(insertRowCountParameter);
             this.InsertCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.BigInt));
             this.DeleteCommand = new SqlCommand();
             // The row is deleted only when forced, never tracked, unchanged since the client's
@@ -49,9 +49,9 @@ namespace EventSvcLib
             this.DeleteCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int));
             this.DeleteCommand.Parameters.Add(new SqlParameter("@sync_force_write", SqlDbType.Bit));
             this.DeleteCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.BigInt));
-            SqlParameter DeleteCommand_syncnewrecvanchorParam = new SqlParameter("@sync_row_count", SqlDbType.Int);
-            DeleteCommand_syncnewrecvanchorParam.Direction = ParameterDirection.Output;
-            this.DeleteCommand.Parameters.Add(DeleteCommand_syncnewrecvanchorParam);
+            SqlParameter deleteRowCountParameter = new SqlParameter("@sync_row_count", SqlDbType.Int);
+            deleteRowCountParameter.Direction = ParameterDirection.Output;
+            this.DeleteCommand.Parameters.Add(deleteRowCountParameter);
             this.UpdateCommand = new SqlCommand();
             // Same guard as the delete: a server change newer than the anchor by another client
             // blocks the update unless @sync_force_write is 1.
@@ -67,9 +67,9 @@ namespace EventSvcLib
             this.UpdateCommand.Parameters.Add(new SqlParameter("@sync_force_write", SqlDbType.Bit));
             this.UpdateCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", SqlDbType.BigInt));
             this.UpdateCommand.Parameters.Add(new SqlParameter("@sync_client_id_binary", SqlDbType.VarBinary));
-            SqlParameter UpdateCommand_syncnewrecvanchorParam = new SqlParameter("@sync_row_count", SqlDbType.Int);
-            UpdateCommand_syncnewrecvanchorParam.Direction = ParameterDirection.Output;
-            this.UpdateCommand.Parameters.Add(UpdateCommand_syncnewrecvanchorParam);
+            SqlParameter updateRowCountParameter = new SqlParameter("@sync_row_count", SqlDbType.Int);
+            updateRowCountParameter.Direction = ParameterDirection.Output;
+            this.UpdateCommand.Parameters.Add(updateRowCountParameter);
             this.SelectConflictDeletedRowsCommand = new SqlCommand();
             // Finds the tombstone for a row that no longer exists, so a conflict can be reported
             // as a server-side delete.

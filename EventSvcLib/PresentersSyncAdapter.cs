@@ -37,9 +37,9 @@ namespace EventSvcLib
             this.InsertCommand.Parameters.Add(new SqlParameter("@Phone", System.Data.SqlDbType.NVarChar));
             // Output parameter read by Sync Services after each write; zero rows affected is
             // treated as a conflict, so every write command has to set it from @@rowcount.
-            SqlParameter parameter = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
-            parameter.Direction = System.Data.ParameterDirection.Output;
-            this.InsertCommand.Parameters.Add(parameter);
+            SqlParameter insertRowCountParameter = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
+            insertRowCountParameter.Direction = System.Data.ParameterDirection.Output;
+            this.InsertCommand.Parameters.Add(insertRowCountParameter);
             this.InsertCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.BigInt));
             this.DeleteCommand = new SqlCommand();
             // The delete applies only when force-write is set, the row has no tracked version, its
@@ -61,9 +61,9 @@ namespace EventSvcLib
             this.DeleteCommand.Parameters.Add(new SqlParameter("@PresenterID", System.Data.SqlDbType.Int));
             this.DeleteCommand.Parameters.Add(new SqlParameter("@sync_force_write", System.Data.SqlDbType.Bit));
             this.DeleteCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.BigInt));
-            SqlParameter parameter2 = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
-            parameter2.Direction = System.Data.ParameterDirection.Output;
-            this.DeleteCommand.Parameters.Add(parameter2);
+            SqlParameter deleteRowCountParameter = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
+            deleteRowCountParameter.Direction = System.Data.ParameterDirection.Output;
+            this.DeleteCommand.Parameters.Add(deleteRowCountParameter);
             this.UpdateCommand = new SqlCommand();
             // Same conflict rule as the delete: an update is applied only if nobody else changed
             // the row since the client's last anchor, unless force-write is set. A stale update
@@ -90,9 +90,9 @@ namespace EventSvcLib
             this.UpdateCommand.Parameters.Add(new SqlParameter("@sync_force_write", System.Data.SqlDbType.Bit));
             this.UpdateCommand.Parameters.Add(new SqlParameter("@sync_last_received_anchor", System.Data.SqlDbType.BigInt));
             this.UpdateCommand.Parameters.Add(new SqlParameter("@sync_client_id_binary", System.Data.SqlDbType.VarBinary));
-            SqlParameter parameter3 = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
-            parameter3.Direction = System.Data.ParameterDirection.Output;
-            this.UpdateCommand.Parameters.Add(parameter3);
+            SqlParameter updateRowCountParameter = new SqlParameter("@sync_row_count", System.Data.SqlDbType.Int);
+            updateRowCountParameter.Direction = System.Data.ParameterDirection.Output;
+            this.UpdateCommand.Parameters.Add(updateRowCountParameter);
             this.SelectConflictDeletedRowsCommand = new SqlCommand();
             // Used when a client update or delete hits no row; finds a server-side delete of that
             // key made after the client's anchor, so the conflict can be reported as a delete.
