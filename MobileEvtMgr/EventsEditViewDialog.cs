@@ -69,7 +69,7 @@ namespace MobileEvtMgr
             {
                 defaultInstance = new EventsEditViewDialog();
                 // Binding the BindingSource to the BindingSource on the main Form.
-                defaultInstance.eventsBindingSource.DataSource = (BindingSource)bindingSource;
+                defaultInstance.eventsBindingSource.DataSource = bindingSource;
             }
 
             defaultInstance.idTextBox.Focus();

@@ -94,15 +94,15 @@ namespace MobileEvtMgr
         {
             // Only direct children of the form are scanned; a label nested inside a panel would
             // keep its raw Visible binding.
-            for (int panelIndex = 0; panelIndex < controls.Count; panelIndex++)
+            for (int controlIndex = 0; controlIndex < controls.Count; controlIndex++)
             {
-                if (controls[panelIndex].DataBindings["Visible"] != null)
+                if (controls[controlIndex].DataBindings["Visible"] != null)
                 {
                     // Turns the bound field value into a bool for the Visible property.
-                    controls[panelIndex].DataBindings["Visible"].Format += new ConvertEventHandler(Visibility_Format);
+                    controls[controlIndex].DataBindings["Visible"].Format += new ConvertEventHandler(Visibility_Format);
                     // Never keeps the computed visibility from being written back into the data
                     // column.
-                    controls[panelIndex].DataBindings["Visible"].DataSourceUpdateMode = DataSourceUpdateMode.Never;
+                    controls[controlIndex].DataBindings["Visible"].DataSourceUpdateMode = DataSourceUpdateMode.Never;
                 }
             }
         }
